@@ -1,5 +1,3 @@
-using Galriza.WebAssembly.Classes;
-using Galriza.WebAssembly.Libs;
 using Galriza.WebAssembly.Model;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;

@@ -1,5 +1,3 @@
-using Galriza.WebAssembly.Classes;
-using Galriza.WebAssembly.Libs;
 using Galriza.WebAssembly.Model;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -16,13 +14,13 @@ namespace Galriza.WebAssembly.Components
 {
     public class StatisticsSnapshotFee : StatisticsSnapshotFeebase
     {
-        private const string LoadingMessage = "<div class=\"row gx-5 justify-content-center\"><div class=\"col-lg-4 justify-content-center\"><em>Loading data. This can take some time..</em></div></div>\n    ";
+        internal const string LoadingMessage = "<div class=\"row gx-5 justify-content-center\"><div class=\"col-lg-4 justify-content-center\"><em>Loading data. This can take some time..</em></div></div>\n    ";
 
-        private const string Spacer = "<div class=\"row gx-5\">&nbsp;</div>";
+        internal const string Spacer = "<div class=\"row gx-5\">&nbsp;</div>";
 
-        private const string LoadingSpinner = "<div class=\"row gx-5 justify-content-center\"><div class=\"col-lg-2 justify-content-center\"><svg version=\"1.1\" id=\"L7\" xmlns=\"http://www.w3.org/2000/svg\" xmlns:xlink=\"http://www.w3.org/1999/xlink\" x=\"0px\" y=\"0px\" viewBox=\"0 0 100 100\" enable-background=\"new 0 0 100 100\" xml:space=\"preserve\"><path fill=\"#000\" d=\"M31.6,3.5C5.9,13.6-6.6,42.7,3.5,68.4c10.1,25.7,39.2,38.3,64.9,28.1l-3.1-7.9c-21.3,8.4-45.4-2-53.8-23.3\n                    c-8.4-21.3,2-45.4,23.3-53.8L31.6,3.5z\"><animateTransform attributeName=\"transform\" attributeType=\"XML\" type=\"rotate\" dur=\"2s\" from=\"0 50 50\" to=\"360 50 50\" repeatCount=\"indefinite\"></animateTransform></path>\n            <path fill=\"#000\" d=\"M42.3,39.6c5.7-4.3,13.9-3.1,18.1,2.7c4.3,5.7,3.1,13.9-2.7,18.1l4.1,5.5c8.8-6.5,10.6-19,4.1-27.7\n                    c-6.5-8.8-19-10.6-27.7-4.1L42.3,39.6z\"><animateTransform attributeName=\"transform\" attributeType=\"XML\" type=\"rotate\" dur=\"1s\" from=\"0 50 50\" to=\"-360 50 50\" repeatCount=\"indefinite\"></animateTransform></path>\n            <path fill=\"#000\" d=\"M82,35.7C74.1,18,53.4,10.1,35.7,18S10.1,46.6,18,64.3l7.6-3.4c-6-13.5,0-29.3,13.5-35.3s29.3,0,35.3,13.5\n                    L82,35.7z\"><animateTransform attributeName=\"transform\" attributeType=\"XML\" type=\"rotate\" dur=\"2s\" from=\"0 50 50\" to=\"360 50 50\" repeatCount=\"indefinite\"></animateTransform></path></svg></div></div>";
+        internal const string LoadingSpinner = "<div class=\"row gx-5 justify-content-center\"><div class=\"col-lg-2 justify-content-center\"><svg version=\"1.1\" id=\"L7\" xmlns=\"http://www.w3.org/2000/svg\" xmlns:xlink=\"http://www.w3.org/1999/xlink\" x=\"0px\" y=\"0px\" viewBox=\"0 0 100 100\" enable-background=\"new 0 0 100 100\" xml:space=\"preserve\"><path fill=\"#000\" d=\"M31.6,3.5C5.9,13.6-6.6,42.7,3.5,68.4c10.1,25.7,39.2,38.3,64.9,28.1l-3.1-7.9c-21.3,8.4-45.4-2-53.8-23.3\n                    c-8.4-21.3,2-45.4,23.3-53.8L31.6,3.5z\"><animateTransform attributeName=\"transform\" attributeType=\"XML\" type=\"rotate\" dur=\"2s\" from=\"0 50 50\" to=\"360 50 50\" repeatCount=\"indefinite\"></animateTransform></path>\n            <path fill=\"#000\" d=\"M42.3,39.6c5.7-4.3,13.9-3.1,18.1,2.7c4.3,5.7,3.1,13.9-2.7,18.1l4.1,5.5c8.8-6.5,10.6-19,4.1-27.7\n                    c-6.5-8.8-19-10.6-27.7-4.1L42.3,39.6z\"><animateTransform attributeName=\"transform\" attributeType=\"XML\" type=\"rotate\" dur=\"1s\" from=\"0 50 50\" to=\"-360 50 50\" repeatCount=\"indefinite\"></animateTransform></path>\n            <path fill=\"#000\" d=\"M82,35.7C74.1,18,53.4,10.1,35.7,18S10.1,46.6,18,64.3l7.6-3.4c-6-13.5,0-29.3,13.5-35.3s29.3,0,35.3,13.5\n                    L82,35.7z\"><animateTransform attributeName=\"transform\" attributeType=\"XML\" type=\"rotate\" dur=\"2s\" from=\"0 50 50\" to=\"360 50 50\" repeatCount=\"indefinite\"></animateTransform></path></svg></div></div>";
 
-        private const string FailureMessage = "<div class=\"row gx-5 justify-content-center\"><div class=\"col-lg-6 justify-content-center\"><span style=\"color:red !important\"><b>Uh-Oh... Looks like something went wrong.. The data could not be loaded</b></span></div></div>";
+        internal const string FailureMessage = "<div class=\"row gx-5 justify-content-center\"><div class=\"col-lg-6 justify-content-center\"><span style=\"color:red !important\"><b>Uh-Oh... Looks like something went wrong.. The data could not be loaded</b></span></div></div>";
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {

@@ -131,12 +131,12 @@ namespace Galriza.WebAssembly.Components
 
             if (SelectedMetagraph == "DAG")
             {
-                WalletAddresses = await WalletService.GetWalletAddresses(customerId: 0);
+                WalletAddresses = await WalletService.GetWalletAddresses(retryCount: 0);
             }
 
             else
             {
-                WalletAddresses = await WalletService.GetMetagraphWalletAddresses(SelectedMetagraph, customerId: 0);
+                WalletAddresses = await WalletService.GetMetagraphWalletAddresses(SelectedMetagraph, retryCount: 0);
             }
 
             TotalBalance = WalletAddresses.Select(x => x.Balance).Sum().ToString("###,##0.##");
@@ -147,7 +147,7 @@ namespace Galriza.WebAssembly.Components
 
             CalculateChartTagDistributionData();
 
-            var wsd = await WalletService.GetWalletSyncDate(SelectedMetagraph, customerId: 0);
+            var wsd = await WalletService.GetWalletSyncDate(SelectedMetagraph, retryCount: 0);
             DateTime syncDate = wsd.LastRun.Value;
 
             LastSyncText = $"Last Data Sync: {syncDate:yyyy-MM-dd HH:mm} UTC";

@@ -12,7 +12,7 @@ namespace Galriza.WebAssembly.Pages
     {
         [Inject]
         protected IStatisticsService StatisticsService { get; set; }
-        protected Tokenomics TokenomicsInfo { get; set; }
+        protected Model.Tokenomics TokenomicsInfo { get; set; }
 
         protected override async Task OnInitializedAsync()
         {

@@ -1,0 +1,9 @@
+using Galriza.WebAssembly.Model;
+
+namespace Galriza.WebAssembly.Services.Interfaces
+{
+    public interface IContactService
+    {
+        Task<HttpResponseMessage> SendMail(ContactModel model);
+    }
+}
