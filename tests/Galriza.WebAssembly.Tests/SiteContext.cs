@@ -17,11 +17,11 @@ namespace Galriza.WebAssembly.Tests
         protected Dictionary<string, Func<HttpRequestMessage, HttpResponseMessage>> Answers { get; } = new();
         protected List<HttpRequestMessage> Requests { get; } = new();
 
-        protected SiteContext()
+        protected SiteContext(bool useMockWalletService = false)
         {
             JSInterop.Mode = JSRuntimeMode.Loose;
             var configuration = new ConfigurationBuilder()
-                .AddInMemoryCollection(new Dictionary<string, string> { ["DAGAPI"] = DagApi, ["CoinGeckoAPI"] = MarketApi, ["UseMockWalletService"] = "false" })
+                .AddInMemoryCollection(new Dictionary<string, string> { ["DAGAPI"] = DagApi, ["CoinGeckoAPI"] = MarketApi, ["UseMockWalletService"] = useMockWalletService.ToString() })
                 .Build();
             Services.AddSingleton<IConfiguration>(configuration);
             Services.AddSingleton(new HttpClient(new AnsweringHandler(this)));

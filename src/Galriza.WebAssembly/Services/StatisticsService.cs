@@ -11,12 +11,14 @@ namespace Galriza.WebAssembly.Services
         private readonly HttpClient _httpClient;
         private readonly IConfiguration _configuration;
         private readonly string _dagAPI;
+        private readonly string _coinGeckoAPI;
 
         public StatisticsService(HttpClient httpClient, IConfiguration configuration)
         {
             _httpClient = httpClient;
             _configuration = configuration;
             _dagAPI = _configuration["DAGAPI"];
+            _coinGeckoAPI = _configuration["CoinGeckoAPI"];
         }
 
         public async Task<List<StatsRewardDistribution>> GetRewardDistribution(int retryCount = 0)
@@ -109,7 +111,7 @@ namespace Galriza.WebAssembly.Services
         public async Task<decimal> GetDagPrice()
         {
             _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            var url = "https://api.coingecko.com/api/v3/coins/galriza-labs?localization=false&tickers=false&market_data=true&community_data=false&developer_data=false&sparkline=false";
+            var url = $"{_coinGeckoAPI}/coins/galriza-labs?localization=false&tickers=false&market_data=true&community_data=false&developer_data=false&sparkline=false";
             var response = await _httpClient.GetAsync(url);
             response.EnsureSuccessStatusCode();
             var statsRes = await response.Content.ReadAsStringAsync();
@@ -120,7 +122,7 @@ namespace Galriza.WebAssembly.Services
         public async Task<decimal> GetDorPrice()
         {
             _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            var url = "https://api.coingecko.com/api/v3/coins/dor?localization=false&tickers=false&market_data=true&community_data=false&developer_data=false&sparkline=false";
+            var url = $"{_coinGeckoAPI}/coins/dor?localization=false&tickers=false&market_data=true&community_data=false&developer_data=false&sparkline=false";
             var response = await _httpClient.GetAsync(url);
             response.EnsureSuccessStatusCode();
             var statsRes = await response.Content.ReadAsStringAsync();
@@ -247,7 +249,7 @@ namespace Galriza.WebAssembly.Services
             try
             {
                 _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                var url = "https://api.coingecko.com/api/v3/coins/galriza-labs?localization=false&tickers=false&market_data=true&community_data=false&developer_data=false&sparkline=false";
+                var url = $"{_coinGeckoAPI}/coins/galriza-labs?localization=false&tickers=false&market_data=true&community_data=false&developer_data=false&sparkline=false";
                 var response = await _httpClient.GetAsync(url);
                 response.EnsureSuccessStatusCode();
                 var statsRes = await response.Content.ReadAsStringAsync();
