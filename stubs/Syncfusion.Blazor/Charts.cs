@@ -73,27 +73,35 @@ namespace Syncfusion.Blazor.Charts
         [Parameter]
         public string YName { get; set; }
 
+        [Parameter]
+        public string Name { get; set; }
+
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             builder.OpenElement(0, "table");
             builder.AddAttribute(1, "class", "chart-series");
-            builder.AddAttribute(2, "data-y", YName);
+            if (!string.IsNullOrEmpty(Name))
+            {
+                builder.OpenElement(2, "caption");
+                builder.AddContent(3, Name);
+                builder.CloseElement();
+            }
             foreach (var point in DataSource ?? Enumerable.Empty<object>())
             {
-                builder.OpenElement(3, "tr");
+                builder.OpenElement(4, "tr");
                 AddCell(builder, point, XName);
                 AddCell(builder, point, YName);
                 builder.CloseElement();
             }
             builder.CloseElement();
-            builder.AddContent(4, ChildContent);
+            builder.AddContent(5, ChildContent);
         }
 
         private static void AddCell(RenderTreeBuilder builder, object point, string name)
         {
             object value = point.GetType().GetProperty(name)?.GetValue(point);
-            builder.OpenElement(5, "td");
-            builder.AddContent(6, value is DateTime date ? date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Convert.ToString(value, CultureInfo.InvariantCulture));
+            builder.OpenElement(6, "td");
+            builder.AddContent(7, value is DateTime date ? date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Convert.ToString(value, CultureInfo.InvariantCulture));
             builder.CloseElement();
         }
     }

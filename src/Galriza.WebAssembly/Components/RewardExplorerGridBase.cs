@@ -541,4 +541,25 @@ namespace Galriza.WebAssembly.Components
             return "img/icons/" + currency.ToLower() + ".svg";
         }
     }
+
+    public class RewardChartOverviewData
+    {
+        public DateTime Date { get; set; }
+
+        public double Rewards { get; set; }
+
+        public string Currency { get; set; }
+
+        public string Month { get; set; }
+    }
+
+    public class TagFilter
+    {
+        public string Tag { get; set; }
+    }
+
+    public class CurrencyFilter
+    {
+        public string Currency { get; set; }
+    }
 }
