@@ -21,6 +21,7 @@ public partial class Program
     public static void AddServices(IServiceCollection services, IConfiguration configuration)
     {
         services.AddScoped<IStatisticsService, StatisticsService>();
+        services.AddScoped<IContactService, ContactService>();
 
         if (configuration.GetValue<bool>("UseMockWalletService"))
         {
