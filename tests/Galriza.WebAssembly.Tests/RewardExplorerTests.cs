@@ -129,13 +129,13 @@ namespace Galriza.WebAssembly.Tests
         public void EmptyAddressKeepsSearchDisabledAndSendsNoRequest()
         {
             var cut = Render<RewardExplorer>();
-            var search = cut.FindAll("button").Single(b => b.TextContent.Trim() == "Search");
-            Assert.True(search.HasAttribute("disabled"));
+            bool SearchDisabled() => cut.FindAll("button").Single(b => b.TextContent.Trim() == "Search").HasAttribute("disabled");
+            Assert.True(SearchDisabled());
 
             cut.Find("textarea").Change("DAGaaa");
-            Assert.False(cut.FindAll("button").Single(b => b.TextContent.Trim() == "Search").HasAttribute("disabled"));
+            Assert.False(SearchDisabled());
             cut.Find("textarea").Change("  ");
-            Assert.True(cut.FindAll("button").Single(b => b.TextContent.Trim() == "Search").HasAttribute("disabled"));
+            Assert.True(SearchDisabled());
 
             var grid = cut.FindComponent<RewardExplorerGrid>();
             cut.InvokeAsync(grid.Instance.GetRewards).Wait();
