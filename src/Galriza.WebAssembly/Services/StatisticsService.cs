@@ -19,13 +19,14 @@ namespace Galriza.WebAssembly.Services
             _configuration = configuration;
             _dagAPI = _configuration["DAGAPI"];
             _coinGeckoAPI = _configuration["CoinGeckoAPI"];
+            _httpClient.DefaultRequestHeaders.Accept.Clear();
+            _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
         }
 
         public async Task<List<StatsRewardDistribution>> GetRewardDistribution(int retryCount = 0)
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 var url = $"{_dagAPI}/dag/reward-distribution";
                 var response = await _httpClient.GetAsync(url);
                 var content = await response.Content.ReadAsStringAsync();
@@ -55,7 +56,6 @@ namespace Galriza.WebAssembly.Services
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 var url = $"{_dagAPI}/snapshotcount";
                 var response = await _httpClient.GetAsync(url);
                 var content = await response.Content.ReadAsStringAsync();
@@ -83,7 +83,6 @@ namespace Galriza.WebAssembly.Services
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 var url = $"{_dagAPI}/snapshotfees";
                 var response = await _httpClient.GetAsync(url);
                 var content = await response.Content.ReadAsStringAsync();
@@ -110,7 +109,6 @@ namespace Galriza.WebAssembly.Services
 
         public async Task<decimal> GetDagPrice()
         {
-            _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             var url = $"{_coinGeckoAPI}/coins/galriza-labs?localization=false&tickers=false&market_data=true&community_data=false&developer_data=false&sparkline=false";
             var response = await _httpClient.GetAsync(url);
             response.EnsureSuccessStatusCode();
@@ -121,7 +119,6 @@ namespace Galriza.WebAssembly.Services
 
         public async Task<decimal> GetDorPrice()
         {
-            _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             var url = $"{_coinGeckoAPI}/coins/dor?localization=false&tickers=false&market_data=true&community_data=false&developer_data=false&sparkline=false";
             var response = await _httpClient.GetAsync(url);
             response.EnsureSuccessStatusCode();
@@ -177,7 +174,6 @@ namespace Galriza.WebAssembly.Services
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 var url = $"https://api.lattice.exchange/bounties/{bountyName}/stats";
                 var response = await _httpClient.GetAsync(url);
                 response.EnsureSuccessStatusCode();
@@ -248,7 +244,6 @@ namespace Galriza.WebAssembly.Services
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 var url = $"{_coinGeckoAPI}/coins/galriza-labs?localization=false&tickers=false&market_data=true&community_data=false&developer_data=false&sparkline=false";
                 var response = await _httpClient.GetAsync(url);
                 response.EnsureSuccessStatusCode();
@@ -285,7 +280,6 @@ namespace Galriza.WebAssembly.Services
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 var url = $"{_dagAPI}/dag/total-supply";
                 var response = await _httpClient.GetAsync(url);
                 var statsRes = await response.Content.ReadAsStringAsync();
@@ -311,7 +305,6 @@ namespace Galriza.WebAssembly.Services
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 var url = $"{_dagAPI}/epochProgress";
                 var response = await _httpClient.GetAsync(url);
                 var statsRes = await response.Content.ReadAsStringAsync();

@@ -15,13 +15,14 @@ namespace Galriza.WebAssembly.Services
             _httpClient = httpClient;
             _configuration = configuration;
             _dagAPI = _configuration["DAGAPI"];
+            _httpClient.DefaultRequestHeaders.Accept.Clear();
+            _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
         }
 
         public async Task<List<Metagraph>> GetMetagraphs(int retryCount = 0)
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_dagAPI}/metagraphs");
 
                 if (response.IsSuccessStatusCode)
@@ -52,7 +53,6 @@ namespace Galriza.WebAssembly.Services
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_dagAPI}/dag/wallet?address={address}");
 
                 if (response.IsSuccessStatusCode)
@@ -83,7 +83,6 @@ namespace Galriza.WebAssembly.Services
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_dagAPI}/dag/wallets");
 
                 if (response.IsSuccessStatusCode)
@@ -114,7 +113,6 @@ namespace Galriza.WebAssembly.Services
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_dagAPI}/metagraph-wallets?metagraph={metagraph}");
 
                 if (response.IsSuccessStatusCode)
@@ -145,7 +143,6 @@ namespace Galriza.WebAssembly.Services
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 string Query = $"{_dagAPI}/application?name=Balances";
 
                 if (metagraphName != "DAG")
@@ -183,7 +180,6 @@ namespace Galriza.WebAssembly.Services
         {
             try
             {
-                _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 string query = $"{_dagAPI}/rewards?address={address}&startDate={startDate}&endDate={endDate}";
                 HttpResponseMessage response = await _httpClient.GetAsync(query);
                 var rawResponse = await response.Content.ReadAsStringAsync();
