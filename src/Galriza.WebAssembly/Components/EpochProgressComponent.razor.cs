@@ -66,6 +66,12 @@ public class EpochProgressComponent : EpochProgressComponentBase
             return;
         }
 
+        if (IsFailure)
+        {
+            __builder.AddMarkupContent(40, StatisticsSnapshotFee.FailureMessage);
+            return;
+        }
+
         double progressValue = EpochProgressBarValue;
 
         __builder.OpenElement(14, "div");

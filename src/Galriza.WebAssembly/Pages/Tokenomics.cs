@@ -17,6 +17,10 @@ namespace Galriza.WebAssembly.Pages
             builder.OpenElement(3, "div");
             builder.AddAttribute(4, "class", "container px-5");
             builder.AddMarkupContent(5, "<h1>Tokenomics</h1>");
+            if (IsFailure)
+            {
+                builder.AddMarkupContent(7, StatisticsSnapshotFee.FailureMessage);
+            }
 
             builder.OpenComponent<EpochProgressComponent>(6);
             builder.CloseComponent();

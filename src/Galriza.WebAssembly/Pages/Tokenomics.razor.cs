@@ -13,6 +13,7 @@ namespace Galriza.WebAssembly.Pages
         [Inject]
         protected IStatisticsService StatisticsService { get; set; }
         protected Model.Tokenomics TokenomicsInfo { get; set; }
+        protected bool IsFailure { get; set; }
 
         protected override async Task OnInitializedAsync()
         {
@@ -22,6 +23,7 @@ namespace Galriza.WebAssembly.Pages
             }
             catch (Exception ex)
             {
+                IsFailure = true;
             }
         }
     }
