@@ -207,7 +207,7 @@ namespace Galriza.WebAssembly.Components
             ChartRewardMonthlyOverview = new List<RewardChartOverviewData>();
 
             //daily
-            var filteredRewardTransactionsGorupedAndSummed = FilteredRewards
+            var filteredRewardTransactionsGroupedAndSummed = FilteredRewards
                                 .GroupBy(x => new { Timestamp = x.Timestamp.Date, currency = x.Currency })
                                 .Select(rew => new Reward()
                                 {
@@ -218,7 +218,7 @@ namespace Galriza.WebAssembly.Components
                                 }).OrderBy(x => x.Timestamp.Date).ToList();
 
             //monthly
-            var filteredRewardTransactionGorupedAndSummedMonthly = FilteredRewards
+            var filteredRewardTransactionGroupedAndSummedMonthly = FilteredRewards
                                 .GroupBy(x => new { Month = x.Timestamp.Date.ToString("yyyy-MM"), currency = x.Currency })
                                 .Select(rew => new Reward()
                                 {
@@ -229,9 +229,9 @@ namespace Galriza.WebAssembly.Components
                                 }).OrderBy(x => x.Timestamp.Date).ToList();
 
 
-            if (filteredRewardTransactionsGorupedAndSummed.Count > 0)
+            if (filteredRewardTransactionsGroupedAndSummed.Count > 0)
             {
-                foreach (var reward in filteredRewardTransactionsGorupedAndSummed)
+                foreach (var reward in filteredRewardTransactionsGroupedAndSummed)
                 {
                     ChartRewardOverview.Add(new RewardChartOverviewData()
                     {
@@ -241,7 +241,7 @@ namespace Galriza.WebAssembly.Components
                         Month = reward.Timestamp.Date.ToString("yyyy-MM")
                     });
                 }
-                foreach (var reward in filteredRewardTransactionGorupedAndSummedMonthly)
+                foreach (var reward in filteredRewardTransactionGroupedAndSummedMonthly)
                 {
                     ChartRewardMonthlyOverview.Add(new RewardChartOverviewData()
                     {

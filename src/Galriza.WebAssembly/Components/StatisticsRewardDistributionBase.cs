@@ -122,11 +122,11 @@ namespace Galriza.WebAssembly.Components
             RewardDistributionPercentages = new List<RewardDistributionPercentage>();
             DateTime filterDate = DateTime.ParseExact(SelectedRewardDate, "yyyy-MM", null);
             var filterResult = StatsRewardDistributionList.Where(x => x.Timestamp == filterDate.Date);
-            double totalCoinyBit = filterResult.Sum(x => x.Amount);
+            double totalAmount = filterResult.Sum(x => x.Amount);
 
             foreach (string category in filterResult.Select(x => x.Tag).Distinct().OrderDescending())
             {
-                double percentage = filterResult.Where(x => x.Tag == category).Sum(x => x.Amount) / totalCoinyBit * 100;
+                double percentage = filterResult.Where(x => x.Tag == category).Sum(x => x.Amount) / totalAmount * 100;
                 RewardDistributionPercentages.Add(new RewardDistributionPercentage() { Category = category, Percentage = Math.Round(percentage, 2), Text = $"{percentage:0.## \\%}", Fill = GetColor(category) });
             }
 

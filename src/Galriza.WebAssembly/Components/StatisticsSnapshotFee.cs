@@ -12,7 +12,7 @@ using Syncfusion.Blazor.DataVizCommon;
 
 namespace Galriza.WebAssembly.Components
 {
-    public class StatisticsSnapshotFee : StatisticsSnapshotFeebase
+    public class StatisticsSnapshotFee : StatisticsSnapshotFeeBase
     {
         internal const string LoadingMessage = "<div class=\"row gx-5 justify-content-center\"><div class=\"col-lg-4 justify-content-center\"><em>Loading data. This can take some time..</em></div></div>\n    ";
 

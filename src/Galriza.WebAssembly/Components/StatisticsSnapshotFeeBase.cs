@@ -8,7 +8,7 @@ using System;
 
 namespace Galriza.WebAssembly.Components
 {
-    public class StatisticsSnapshotFeebase : ComponentBase
+    public class StatisticsSnapshotFeeBase : ComponentBase
     {
         [CascadingParameter] protected string ColorTheme { get; set; }
         [Inject] protected IStatisticsService StatisticsService { get; set; }
