@@ -27,7 +27,7 @@ public class ModalPicture : ComponentBase
         __builder.OpenComponent<RadzenImage>(0);
         __builder.AddAttribute(1, "Path", ImagePath);
         __builder.AddAttribute(2, "Style", "width: 100%;");
-        __builder.AddAttribute(3, "Click", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Action(ShowCloseableFromOverlayDialog)));
+        __builder.AddAttribute(3, "Click", EventCallback.Factory.Create<MouseEventArgs>(this, ShowCloseableFromOverlayDialog));
         __builder.CloseComponent();
 
         if (ShowOverlay)
@@ -39,7 +39,7 @@ public class ModalPicture : ComponentBase
             __builder.AddAttribute(8, "role", "dialog");
             __builder.AddAttribute(9, "aria-modal", "true");
             __builder.AddAttribute(10, "style", "display: block; padding-left: 0px;");
-            __builder.AddAttribute(11, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Action(ShowCloseableFromOverlayDialog)));
+            __builder.AddAttribute(11, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ShowCloseableFromOverlayDialog));
             __builder.OpenElement(12, "div");
             __builder.AddAttribute(13, "class", "modal-dialog modal-xl modal-dialog-centered");
             __builder.AddAttribute(14, "role", "document");

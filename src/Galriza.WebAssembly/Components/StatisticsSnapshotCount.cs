@@ -90,7 +90,7 @@ namespace Galriza.WebAssembly.Components
             chart.AddAttribute(27, "ChildContent", (RenderFragment)(series =>
             {
                 series.OpenComponent<ChartSeries>(28);
-                series.AddAttribute(29, "DataSource", (IEnumerable<object>)SnapshotsCount);
+                series.AddAttribute(29, "DataSource", SnapshotsCount);
                 series.AddAttribute(30, "XName", "Timestamp");
                 series.AddAttribute(31, "YName", "Count");
                 series.AddAttribute(32, "Type", ChartSeriesType.Line);

@@ -91,7 +91,7 @@ namespace Galriza.WebAssembly.Components
             chart.AddMarkupContent(28, "\n                ");
 
             chart.OpenComponent<ChartPrimaryYAxis>(29);
-            chart.AddAttribute(30, "Minimum", (object)0);
+            chart.AddAttribute(30, "Minimum", 0);
             chart.CloseComponent();
             chart.AddMarkupContent(31, "\n                ");
 
@@ -104,7 +104,7 @@ namespace Galriza.WebAssembly.Components
             chart.AddAttribute(36, "ChildContent", (RenderFragment)(series =>
             {
                 series.OpenComponent<ChartSeries>(37);
-                series.AddAttribute(38, "DataSource", (IEnumerable<object>)SnapshotsFee);
+                series.AddAttribute(38, "DataSource", SnapshotsFee);
                 series.AddAttribute(39, "XName", "Timestamp");
                 series.AddAttribute(40, "YName", "FeeAmount");
                 series.AddAttribute(41, "Type", ChartSeriesType.Line);

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
@@ -65,12 +64,12 @@ namespace Galriza.WebAssembly.Components
             builder.OpenComponent<RadzenDropDown<string>>(9);
             builder.AddAttribute(10, "AllowClear", false);
             builder.AddAttribute(11, "Class", "w-100");
-            builder.AddAttribute(12, "Data", (IEnumerable)Metagraphs);
+            builder.AddAttribute(12, "Data", Metagraphs);
             builder.AddAttribute(13, "TextProperty", "MetagraphName");
             builder.AddAttribute(14, "ValueProperty", "MetagraphName");
-            builder.AddAttribute(15, "Change", EventCallback.Factory.Create<object>(this, new Func<object, Task>(args => SyncWalletData())));
-            builder.AddAttribute(16, "Value", (object)SelectedMetagraph);
-            builder.AddAttribute(17, "ValueChanged", EventCallback.Factory.Create<string>(this, new Action<string>(value => SelectedMetagraph = value)));
+            builder.AddAttribute(15, "Change", EventCallback.Factory.Create<object>(this, args => SyncWalletData()));
+            builder.AddAttribute(16, "Value", SelectedMetagraph);
+            builder.AddAttribute(17, "ValueChanged", EventCallback.Factory.Create<string>(this, value => SelectedMetagraph = value));
             builder.AddAttribute(18, "ValueExpression", (Expression<Func<string>>)(() => SelectedMetagraph));
             builder.CloseComponent();
             builder.CloseElement();
@@ -165,11 +164,11 @@ namespace Galriza.WebAssembly.Components
             {
                 builder.OpenElement(8, "div");
                 builder.AddAttribute(9, "class", "row gx-5");
-                RenderDistributionChart(builder, "Distribution Wallet Sizes", (IEnumerable<object>)ChartHolderDistributionData,
+                RenderDistributionChart(builder, "Distribution Wallet Sizes", ChartHolderDistributionData,
                     "HolderRange", "WalletCount", AccumulationLabelPosition.Inside, false);
                 if (ShowDistributionCharts)
                 {
-                    RenderDistributionChart(builder, "Distribution Tagged Wallets", (IEnumerable<object>)ChartTagDistributionData,
+                    RenderDistributionChart(builder, "Distribution Tagged Wallets", ChartTagDistributionData,
                         "Tag", "WalletBalance", AccumulationLabelPosition.Outside, true);
                 }
                 builder.CloseElement();
@@ -206,7 +205,7 @@ namespace Galriza.WebAssembly.Components
             builder.AddAttribute(31, "Density", Density.Default);
             builder.AddAttribute(32, "AllowPaging", true);
             builder.AddAttribute(33, "AllowSorting", true);
-            builder.AddAttribute(34, "Data", (IEnumerable<WalletAddress>)WalletAddresses);
+            builder.AddAttribute(34, "Data", WalletAddresses);
             builder.AddAttribute(35, "FilterCaseSensitivity", FilterCaseSensitivity.CaseInsensitive);
             builder.AddAttribute(36, "LogicalFilterOperator", LogicalFilterOperator.And);
             builder.AddAttribute(37, "Columns", (RenderFragment)RenderGridColumns);
@@ -318,14 +317,14 @@ namespace Galriza.WebAssembly.Components
             builder.AddAttribute(3, "Title", "Rank");
             builder.AddAttribute(4, "FormatString", "{0:0}");
             builder.AddAttribute(5, "Width", "80px;");
-            builder.AddAttribute(6, "SortOrder", (SortOrder?)SortOrder.Ascending);
+            builder.AddAttribute(6, "SortOrder", SortOrder.Ascending);
             builder.CloseComponent();
 
             builder.OpenComponent<RadzenDataGridColumn<WalletAddress>>(7);
             builder.AddAttribute(8, "Property", "Address");
             builder.AddAttribute(9, "Title", "ADDRESS");
             builder.AddAttribute(10, "Width", "200px;");
-            builder.AddAttribute(11, "FilterValue", (object)SelectedAddress);
+            builder.AddAttribute(11, "FilterValue", SelectedAddress);
             builder.AddAttribute(12, "FilterOperator", FilterOperator.Contains);
             builder.AddAttribute(13, "Template", (RenderFragment<WalletAddress>)(data => cell =>
             {
@@ -340,9 +339,9 @@ namespace Galriza.WebAssembly.Components
                 filter.OpenComponent<RadzenTextBox>(0);
                 filter.AddAttribute(1, "Placeholder", "Search Address");
                 filter.AddAttribute(2, "Style", "width:100%;");
-                filter.AddAttribute(3, "Change", EventCallback.Factory.Create<string>(this, new Action<string>(OnChangeAddress)));
+                filter.AddAttribute(3, "Change", EventCallback.Factory.Create<string>(this, OnChangeAddress));
                 filter.AddAttribute(4, "Value", SelectedAddress);
-                filter.AddAttribute(5, "ValueChanged", EventCallback.Factory.Create<string>(this, new Action<string>(value => SelectedAddress = value)));
+                filter.AddAttribute(5, "ValueChanged", EventCallback.Factory.Create<string>(this, value => SelectedAddress = value));
                 filter.AddAttribute(6, "ValueExpression", (Expression<Func<string>>)(() => SelectedAddress));
                 filter.CloseComponent();
             }));
@@ -354,20 +353,20 @@ namespace Galriza.WebAssembly.Components
             builder.AddAttribute(18, "Title", "Tag");
             builder.AddAttribute(19, "Width", "220px;");
             builder.AddAttribute(20, "Type", typeof(IEnumerable<string>));
-            builder.AddAttribute(21, "FilterValue", (object)SelectedTags);
+            builder.AddAttribute(21, "FilterValue", SelectedTags);
             builder.AddAttribute(22, "FilterOperator", FilterOperator.Contains);
             builder.AddAttribute(23, "FilterTemplate", (RenderFragment<RadzenDataGridColumn<WalletAddress>>)(context => filter =>
             {
                 filter.OpenComponent<RadzenDropDown<IEnumerable<string>>>(0);
                 filter.AddAttribute(1, "Placeholder", "Filter Tags");
                 filter.AddAttribute(2, "Style", "width:100%;");
-                filter.AddAttribute(3, "Change", EventCallback.Factory.Create<object>(this, new Action<object>(OnChangeTag)));
-                filter.AddAttribute(4, "Data", (IEnumerable)Tags);
+                filter.AddAttribute(3, "Change", EventCallback.Factory.Create<object>(this, OnChangeTag));
+                filter.AddAttribute(4, "Data", Tags);
                 filter.AddAttribute(5, "AllowClear", true);
                 filter.AddAttribute(6, "Multiple", true);
-                filter.AddAttribute(7, "Value", (object)SelectedTags);
+                filter.AddAttribute(7, "Value", SelectedTags);
                 filter.AddAttribute(8, "ValueChanged", EventCallback.Factory.Create<IEnumerable<string>>(this,
-                    new Action<IEnumerable<string>>(value => SelectedTags = value)));
+                    value => SelectedTags = value));
                 filter.AddAttribute(9, "ValueExpression", (Expression<Func<IEnumerable<string>>>)(() => SelectedTags));
                 filter.CloseComponent();
             }));

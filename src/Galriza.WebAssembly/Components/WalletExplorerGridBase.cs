@@ -73,7 +73,7 @@ namespace Galriza.WebAssembly.Components
                 try { currentDagPrice = await StatisticsService.GetDagPrice(); }
                 catch { currentDagPrice = null; }
 
-                Metagraphs.Add(item: new Metagraph()
+                Metagraphs.Add(new Metagraph()
                 {
                     MetagraphName = "DAG",
                     MetagraphAddress = "",

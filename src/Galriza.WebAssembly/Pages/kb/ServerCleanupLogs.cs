@@ -38,7 +38,7 @@ namespace Galriza.WebAssembly.Pages.kb
             __builder.AddAttribute(23, "class", "mb-3");
             __builder.AddMarkupContent(24, "<span class=\"fa-li\"><i class=\"far fa-dot-circle\"></i></span>\n                                The first time you run this command, it will ask you in which editor you want to open it. Choose option 1. /bin/nano\n                                <br>\n                                <br>\n                                ");
             __builder.OpenComponent<Galriza.WebAssembly.Components.ModalPicture>(25);
-            __builder.AddAttribute(26, "ImagePath", (object)("img/kb/kb-cleanup-crontab-1.png"));
+            __builder.AddAttribute(26, "ImagePath", "img/kb/kb-cleanup-crontab-1.png");
             __builder.CloseComponent();
             __builder.CloseElement();
             __builder.AddMarkupContent(27, "\n                            ");
@@ -47,7 +47,7 @@ namespace Galriza.WebAssembly.Pages.kb
             __builder.AddAttribute(30, "class", "mb-3");
             __builder.AddMarkupContent(31, "<span class=\"fa-li\"><i class=\"far fa-dot-circle\"></i></span>\n                                After you added the lines, hold the CTRL button on your keyboard (or the \"Command\" button if you are on Mac) and press the letter \"O\". In the bottom, you should now see the prompt \"File Name to write: ...\", hit \"enter\" on your keyboard to confirm\n                                <br>\n                                <br>\n                                ");
             __builder.OpenComponent<Galriza.WebAssembly.Components.ModalPicture>(32);
-            __builder.AddAttribute(33, "ImagePath", (object)("img/kb/kb-cleanup-crontab-2.png"));
+            __builder.AddAttribute(33, "ImagePath", "img/kb/kb-cleanup-crontab-2.png");
             __builder.CloseComponent();
             __builder.CloseElement();
             __builder.AddMarkupContent(34, "\n                            ");

@@ -33,7 +33,7 @@ namespace Galriza.WebAssembly.Pages.kb
             __builder.OpenElement(18, "p");
             __builder.AddMarkupContent(19, "\n                        After you created an uptimerobot account, you can navigate to \"My Settings\" and add an alert contact.\n                        <br>\n                        There are different types of alert contacts that you can create (e-mail, telegram, ..)\n                        <br>\n                        <br>\n                        If you install the uptimerobot mobile app, you should also see your phone automatically appear in there, so you can enable push notifications through the app.\n                        <br>\n                        <br>\n                        Here is an example of setting up notifications by email:\n                        <br>\n                        ");
             __builder.OpenComponent<Galriza.WebAssembly.Components.ModalPicture>(20);
-            __builder.AddAttribute(21, "ImagePath", (object)("img/kb/kb-monitor-uptimerobot-contact.jpg"));
+            __builder.AddAttribute(21, "ImagePath", "img/kb/kb-monitor-uptimerobot-contact.jpg");
             __builder.CloseComponent();
             __builder.AddMarkupContent(22, "\n                        <br>\n                        <br>");
             __builder.CloseElement();
@@ -53,7 +53,7 @@ namespace Galriza.WebAssembly.Pages.kb
             __builder.AddMarkupContent(36, "<pre><code>https://api.node-status.example/dag/v1/nodes/state/integrationnet/203.0.113.111?layer=l0</code></pre>\n                                <br>\n                                Mainnet:\n                                ");
             __builder.AddMarkupContent(37, "<pre><code>https://api.node-status.example/dag/v1/nodes/state/mainnet/203.0.113.111?layer=l0</code></pre>\n                                <br>\n                                On the right side, check on which contacts the alerts need to be send to in case of downtime or when it's back online.\n                                <br>\n                                <br>\n                                Optionally, you can enable \"recurring alerts\" on a contact (if you have a pro subscription of uptimerobot). This means that you can get recurring alerts, every x minutes, whenever your node is down.\n                                <br>\n                                <br>\n                                ");
             __builder.OpenComponent<Galriza.WebAssembly.Components.ModalPicture>(38);
-            __builder.AddAttribute(39, "ImagePath", (object)("img/kb/kb-monitor-uptimerobot-NodeStatus-L0.png"));
+            __builder.AddAttribute(39, "ImagePath", "img/kb/kb-monitor-uptimerobot-NodeStatus-L0.png");
             __builder.CloseComponent();
             __builder.AddMarkupContent(40, "\n                                <br>\n                                <br>");
             __builder.CloseElement();
@@ -66,7 +66,7 @@ namespace Galriza.WebAssembly.Pages.kb
             __builder.AddMarkupContent(47, "<pre><code>https://api.node-status.example/dag/v1/nodes/state/integrationnet/203.0.113.111?layer=l1</code></pre>\n                                <br>\n                                Mainnet:\n                                ");
             __builder.AddMarkupContent(48, "<pre><code>https://api.node-status.example/dag/v1/nodes/state/mainnet/203.0.113.111?layer=l1</code></pre>\n                                <br>\n                                On the right side, check on which contacts the alerts need to be send to in case of downtime or when it's back online.\n                                <br>\n                                <br>\n                                Optionally, you can enable \"recurring alerts\" on a contact (if you have a pro subscription of uptimerobot). This means that you can get recurring alerts, every x minutes, whenever your node is down.\n                                <br>\n                                <br>\n                                ");
             __builder.OpenComponent<Galriza.WebAssembly.Components.ModalPicture>(49);
-            __builder.AddAttribute(50, "ImagePath", (object)("img/kb/kb-monitor-uptimerobot-NodeStatus-L1.png"));
+            __builder.AddAttribute(50, "ImagePath", "img/kb/kb-monitor-uptimerobot-NodeStatus-L1.png");
             __builder.CloseComponent();
             __builder.AddMarkupContent(51, "\n                                <br>\n                                <br>");
             __builder.CloseElement();
@@ -87,7 +87,7 @@ namespace Galriza.WebAssembly.Pages.kb
             __builder.AddMarkupContent(64, "<span class=\"fa-li\"><i class=\"far fa-dot-circle\"></i></span>\n                                Add a new \"Keyword\" monitor for the rewards check, that checks if your node wallet address is present in the output of below URL. If your node wallet address is missing from that output, it means your node hasn't received rewards in the last 15 minutes.\n                                <br>\n                                <br>\n                                The \"Friendly name\" can be whatever you like, this will be the name of the monitor, so give it an appropriate name so you can easily identify it.\n                                <br>\n                                <br>\n                                The \"Keyword\" needs to be filled in with your node wallet address.\n                                <br>\n                                <br>\n                                Select the \"alert when Keyword Not Exists\" option if you are configuring it through the website (or the \"Keyword should be present\" option if you configure it through the mobile app).\n                                <br>\n                                <br>\n                                The \"URL (or IP)\" needs to be filled in with the following URL:\n                                <br>\n                                <br>\n                                ");
             __builder.AddMarkupContent(65, "<pre><code>https://api.node-status.example/dag/v1/nodes/rewards/wallets</code></pre>\n                                <br>\n                                On the right side, check on which contacts the alerts need to be send to in case of downtime (your node not receiving rewards) or when it's back online (your node receiving rewards).\n                                <br>\n                                <br>\n                                Optionally, you can enable \"recurring alerts\" on a contact (if you have a pro subscription of uptimerobot). This means that you can get recurring alerts, every x minutes, whenever your node is not receiving rewards.\n                                <br>\n                                <br>\n                                ");
             __builder.OpenComponent<Galriza.WebAssembly.Components.ModalPicture>(66);
-            __builder.AddAttribute(67, "ImagePath", (object)("img/kb/kb-monitor-uptimerobot-ValidatorRewardsCheck.png"));
+            __builder.AddAttribute(67, "ImagePath", "img/kb/kb-monitor-uptimerobot-ValidatorRewardsCheck.png");
             __builder.CloseComponent();
             __builder.AddMarkupContent(68, "\n                                <br>\n                                <br>");
             __builder.CloseElement();
@@ -108,7 +108,7 @@ namespace Galriza.WebAssembly.Pages.kb
             __builder.AddMarkupContent(81, "<pre><code>http://l0-lb-integrationnet.galrizanetwork.io/cluster/info</code></pre>\n                                <br>\n                                Mainnet:\n                                ");
             __builder.AddMarkupContent(82, "<pre><code>http://l0-lb-mainnet.galrizanetwork.io/cluster/info</code></pre>\n                                <br>\n                                On the right side, check on which contacts the alerts need to be send to in case of downtime or when it's back online.\n                                <br>\n                                <br>\n                                Optionally, you can enable \"recurring alerts\" on a contact (if you have a pro subscription of uptimerobot). This means that you can get recurring alerts, every x minutes, whenever your node is down.\n                                <br>\n                                <br>\n                                ");
             __builder.OpenComponent<Galriza.WebAssembly.Components.ModalPicture>(83);
-            __builder.AddAttribute(84, "ImagePath", (object)("img/kb/kb-monitor-uptimerobot-keyword-L0.jpg"));
+            __builder.AddAttribute(84, "ImagePath", "img/kb/kb-monitor-uptimerobot-keyword-L0.jpg");
             __builder.CloseComponent();
             __builder.AddMarkupContent(85, "\n                                <br>\n                                <br>");
             __builder.CloseElement();
@@ -120,7 +120,7 @@ namespace Galriza.WebAssembly.Pages.kb
             __builder.AddMarkupContent(91, "<pre><code>http://l1-lb-integrationnet.galrizanetwork.io/cluster/info</code></pre>\n                                <br>\n                                Mainnet:\n                                ");
             __builder.AddMarkupContent(92, "<pre><code>http://l1-lb-mainnet.galrizanetwork.io/cluster/info</code></pre>\n                                <br>\n                                On the right side, check on which contacts the alerts need to be send to in case of downtime or when it's back online.\n                                <br>\n                                <br>\n                                Optionally, you can enable \"recurring alerts\" on a contact (if you have a pro subscription of uptimerobot). This means that you can get recurring alerts, every x minutes, whenever your node is down.\n                                <br>\n                                <br>\n                                ");
             __builder.OpenComponent<Galriza.WebAssembly.Components.ModalPicture>(93);
-            __builder.AddAttribute(94, "ImagePath", (object)("img/kb/kb-monitor-uptimerobot-keyword-L1.jpg"));
+            __builder.AddAttribute(94, "ImagePath", "img/kb/kb-monitor-uptimerobot-keyword-L1.jpg");
             __builder.CloseComponent();
             __builder.AddMarkupContent(95, "\n                                <br>\n                                <br>");
             __builder.CloseElement();

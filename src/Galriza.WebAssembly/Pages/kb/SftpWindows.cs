@@ -35,8 +35,8 @@ namespace Galriza.WebAssembly.Pages.kb
             __builder.AddMarkupContent(21, "<p><strong>Step 1:</strong>\r\n                        Install the\r\n                        <a href=\"https://winscp.net/eng/download.php\" target=\"_blank\" rel=\"noopener\" )>WinScp</a>\r\n                        application\r\n                    </p>\r\n                    ");
             __builder.AddMarkupContent(22, "<p><strong>Step 2:</strong>\r\n                        Configure your node connection in the SFTP tool\r\n                    </p>\r\n\r\n                    ");
             __builder.OpenComponent<Radzen.Blazor.RadzenFieldset>(23);
-            __builder.AddAttribute(24, "AllowCollapse", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(true));
-            __builder.AddAttribute(25, "Collapsed", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(true));
+            __builder.AddAttribute(24, "AllowCollapse", true);
+            __builder.AddAttribute(25, "Collapsed", true);
             __builder.AddAttribute(26, "HeaderTemplate", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
                 __builder2.AddMarkupContent(27, "<h4 class=\"m-0 d-flex align-items-center\">\r\n                                How to configure your node connection in Winscp\r\n                            </h4>");
             }
@@ -68,8 +68,8 @@ namespace Galriza.WebAssembly.Pages.kb
             __builder.AddMarkupContent(45, "<h5>2. Connect to your node using an SFTP client</h5>\r\n                    ");
             __builder.AddMarkupContent(46, "<p>Once you have configured your node connection in the SFTP client, follow these steps to transfer files from/to your server</p>\r\n\r\n                    ");
             __builder.OpenComponent<Radzen.Blazor.RadzenFieldset>(47);
-            __builder.AddAttribute(48, "AllowCollapse", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(true));
-            __builder.AddAttribute(49, "Collapsed", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(true));
+            __builder.AddAttribute(48, "AllowCollapse", true);
+            __builder.AddAttribute(49, "Collapsed", true);
             __builder.AddAttribute(50, "HeaderTemplate", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
                 __builder2.AddMarkupContent(51, "<h4 class=\"m-0 d-flex align-items-center\">\r\n                                How to use Winscp\r\n                            </h4>");
             }
