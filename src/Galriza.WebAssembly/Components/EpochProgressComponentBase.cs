@@ -38,7 +38,7 @@ namespace Galriza.WebAssembly.Components
             try
             {
                 CurrentEpochProgress = await StatisticsService.GetCurrentEpochProgress(0);
-                if (CurrentEpochProgress > 1296000L)
+                if (CurrentEpochProgress > EpochProgressIncrement)
                 {
                         CurrentEpoch = 2L;
                 }

@@ -90,7 +90,6 @@ namespace Galriza.WebAssembly.Components
         {
             if (!string.IsNullOrEmpty(SelectedRewardDate))
             {
-                DateTime dateTime = DateTime.ParseExact(SelectedRewardDate, "yyyy-MM", null);
                 CalculateRewardChart();
             }
 

@@ -29,7 +29,6 @@ namespace Galriza.WebAssembly.Services
             {
                 var url = $"{_dagAPI}/dag/reward-distribution";
                 var response = await _httpClient.GetAsync(url);
-                var content = await response.Content.ReadAsStringAsync();
                 response.EnsureSuccessStatusCode();
 
                 return await response.Content.ReadFromJsonAsync<List<StatsRewardDistribution>>();
@@ -58,7 +57,6 @@ namespace Galriza.WebAssembly.Services
             {
                 var url = $"{_dagAPI}/snapshotcount";
                 var response = await _httpClient.GetAsync(url);
-                var content = await response.Content.ReadAsStringAsync();
                 response.EnsureSuccessStatusCode();
 
                 return await response.Content.ReadFromJsonAsync<List<StatsSnapshotCount>>();
@@ -85,7 +83,6 @@ namespace Galriza.WebAssembly.Services
             {
                 var url = $"{_dagAPI}/snapshotfees";
                 var response = await _httpClient.GetAsync(url);
-                var content = await response.Content.ReadAsStringAsync();
                 response.EnsureSuccessStatusCode();
 
                 return await response.Content.ReadFromJsonAsync<List<StatsSnapshotFee>>();

@@ -182,7 +182,6 @@ namespace Galriza.WebAssembly.Services
             {
                 string query = $"{_dagAPI}/rewards?address={address}&startDate={startDate}&endDate={endDate}";
                 HttpResponseMessage response = await _httpClient.GetAsync(query);
-                var rawResponse = await response.Content.ReadAsStringAsync();
                 response.EnsureSuccessStatusCode();
                 List<Reward> rewards = await response.Content.ReadFromJsonAsync<List<Reward>>();
 
