@@ -4,7 +4,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Galriza.WebAssembly.Tests
 {
-    /// <summary>Job 11: the contact form, with ContactService on answers from the test.</summary>
+    /// <summary>The contact form, with ContactService on answers from the test.</summary>
     public class ContactTests : SiteContext
     {
         private string _sentBody;

@@ -5,7 +5,7 @@ using Syncfusion.Blazor;
 
 namespace Galriza.WebAssembly.Tests
 {
-    /// <summary>Jobs 1 and 2: the layout with its menu, and the light/dark switch that cascades to the page inside.</summary>
+    /// <summary>The layout with its menu, and the light/dark switch that cascades to the page inside.</summary>
     public class LayoutTests : SiteContext
     {
         [Fact]

@@ -4,7 +4,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace Galriza.WebAssembly.Tests
 {
-    /// <summary>Jobs 3, 4, 5, 6 and 12: the static pages, reached through the App's router, and the enlarged picture.</summary>
+    /// <summary>The static pages, reached through the App's router, and the enlarged picture.</summary>
     public class PagesTests : SiteContext
     {
         private static readonly (string Route, string Heading)[] StaticPages =

@@ -6,7 +6,7 @@ using Radzen.Blazor;
 
 namespace Galriza.WebAssembly.Tests
 {
-    /// <summary>Job 8: the reward explorer page, with WalletService on answers from the test.</summary>
+    /// <summary>The reward explorer page, with WalletService on answers from the test.</summary>
     public class RewardExplorerTests : SiteContext
     {
         public RewardExplorerTests()

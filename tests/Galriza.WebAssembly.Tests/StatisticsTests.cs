@@ -4,7 +4,7 @@ using Galriza.WebAssembly.Pages;
 
 namespace Galriza.WebAssembly.Tests
 {
-    /// <summary>Job 9: the statistics page and its three components, with StatisticsService on answers from the test.</summary>
+    /// <summary>The statistics page and its three components, with StatisticsService on answers from the test.</summary>
     public class StatisticsTests : SiteContext
     {
         public StatisticsTests()

@@ -3,7 +3,7 @@ using Galriza.WebAssembly.Pages;
 
 namespace Galriza.WebAssembly.Tests
 {
-    /// <summary>Job 10: the tokenomics page with its market data and halving countdown, with StatisticsService on answers from the test.</summary>
+    /// <summary>The tokenomics page with its market data and halving countdown, with StatisticsService on answers from the test.</summary>
     public class TokenomicsTests : SiteContext
     {
         public TokenomicsTests()

@@ -4,7 +4,7 @@ using Radzen.Blazor;
 
 namespace Galriza.WebAssembly.Tests
 {
-    /// <summary>Job 7: the wallet explorer page, with WalletService and StatisticsService on answers from the test.</summary>
+    /// <summary>The wallet explorer page, with WalletService and StatisticsService on answers from the test.</summary>
     public class WalletExplorerTests : SiteContext
     {
         public WalletExplorerTests()
@@ -86,7 +86,7 @@ namespace Galriza.WebAssembly.Tests
         }
     }
 
-    /// <summary>Job 13: with "UseMockWalletService" on, the wallet explorer shows the sample data and asks the API for no wallets.</summary>
+    /// <summary>With "UseMockWalletService" on, the wallet explorer shows the sample data and asks the API for no wallets.</summary>
     public class MockWalletServiceTests : SiteContext
     {
         public MockWalletServiceTests() : base(useMockWalletService: true)
