@@ -72,8 +72,6 @@ public class EpochProgressComponent : EpochProgressComponentBase
             return;
         }
 
-        double progressValue = EpochProgressBarValue;
-
         __builder.OpenElement(14, "div");
         __builder.AddAttribute(15, "class", "row gx-5 justify-content-center");
         __builder.OpenElement(16, "div");
@@ -92,7 +90,7 @@ public class EpochProgressComponent : EpochProgressComponentBase
         __builder.AddAttribute(27, "Type", ProgressType.Linear);
         __builder.AddAttribute(28, "IsStriped", true);
         __builder.AddAttribute(29, "ProgressColor", "grey");
-        __builder.AddAttribute(30, "Value", progressValue);
+        __builder.AddAttribute(30, "Value", EpochProgressBarValue);
         __builder.AddAttribute(31, "ProgressThickness", 14d);
         __builder.AddAttribute(32, "Height", "60");
         __builder.AddAttribute(33, "Minimum", 0d);

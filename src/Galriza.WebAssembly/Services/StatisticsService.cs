@@ -253,8 +253,7 @@ namespace Galriza.WebAssembly.Services
                 tokenomics.TokenPrice = jObj.market_data.current_price.usd.ToString("$###,##0.########", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                 tokenomics.TotalSupply = jObj.market_data.max_supply.ToString("###,##0.########", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                 tokenomics.TradingVolume = jObj.market_data.total_volume.usd.ToString("$###,##0.########", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
-                var circulatingSupply = await GetCirculatingSupply();
-                tokenomics.CirculatingSupply = circulatingSupply;
+                tokenomics.CirculatingSupply = await GetCirculatingSupply();
                 return tokenomics;
             }
             catch (Exception ex)
